@@ -57,16 +57,21 @@ namespace Microsoft.Office.Interop.Word
     {
         public Document(Selection selection)
         {
-            MailMerge = new MailMerge { Fields = new MailMergeFields(selection) };
+            MailMerge = new MailMerge(selection);
         }
 
         public MailMerge MailMerge { get; }
-        public List<Field> Fields => MailMerge.Fields.Inserted;
+        public List<Field> Fields { get; } = new List<Field>();
     }
 
     public class MailMerge
     {
-        public MailMergeFields Fields { get; set; }
+        public MailMerge(Selection selection)
+        {
+            Fields = new MailMergeFields(selection);
+        }
+
+        public MailMergeFields Fields { get; }
     }
 
     public class MailMergeFields
@@ -77,8 +82,6 @@ namespace Microsoft.Office.Interop.Word
         {
             itsSelection = selection;
         }
-
-        internal List<Field> Inserted { get; } = new List<Field>();
 
         public void Add(Range Range, string Name)
         {
@@ -100,7 +103,7 @@ namespace Microsoft.Office.Interop.Word
 
         private void Insert(Range range, string code)
         {
-            Inserted.Insert(range.Start, new Field { Code = code, ColorIndex = itsSelection.Font.ColorIndex });
+            itsSelection.Document.Fields.Insert(range.Start, new Field { Code = code, ColorIndex = itsSelection.Font.ColorIndex });
             itsSelection.Start = range.Start + 1;
         }
     }
