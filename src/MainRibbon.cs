@@ -249,10 +249,12 @@ namespace PelvoLor
 
         private void launchSelectConfigFile_Click(object sender, RibbonControlEventArgs e)
         {
-            openFileDialog1.ShowDialog();
-            itsFileName = openFileDialog1.FileName;
+            // A cancelled dialog keeps its last or placeholder name, so no name is used then.
+            var result = openFileDialog1.ShowDialog();
+            itsFileName = result == System.Windows.Forms.DialogResult.OK ? openFileDialog1.FileName : string.Empty;
             itsFileContent = ConfigurationFacade.GetFileContent(itsFileName);
-            // Empty content clears the stored name so the prompt shows again on the next start.
+            // Empty content, as after a cancelled dialog, clears the stored name so the prompt
+            // shows again on the next start.
             if (!string.IsNullOrEmpty(itsFileContent))
             {
                 FileMessage.Label = string.Empty;

@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Ribbon;
 using Xunit;
@@ -28,7 +30,7 @@ namespace PelvoLor.Tests
                     config.AppSettings.Settings["FileDefinition"].Value = fileDefinition;
                     config.Save(ConfigurationSaveMode.Modified);
                     ConfigurationManager.RefreshSection("appSettings");
-                    var ribbon = (MainRibbon)new ThisAddIn(new Application()).CreateRibbonObjects();
+                    var ribbon = (MainRibbon)new ThisAddIn(new Microsoft.Office.Interop.Word.Application()).CreateRibbonObjects();
                     ribbon.PerformLoad();
                     test(ribbon);
                     return null;
@@ -95,6 +97,30 @@ namespace PelvoLor.Tests
                 Assert.True(Menu(ribbon, "Claim").ShowImage);
                 Assert.NotNull(Menu(ribbon, "Claim").Image);
                 Assert.False(Menu(ribbon, "Other").ShowImage);
+            });
+        }
+
+        [Fact]
+        public void CancelledFileDialogShowsPromptAndClearsFile()
+        {
+            Run(Example, ribbon =>
+            {
+                // The dialog still holds the file chosen before, and the user cancels it.
+                var dialog = (OpenFileDialog)typeof(MainRibbon).GetField("openFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ribbon);
+                dialog.FileName = Example;
+                var timer = new Timer { Interval = 500 };
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Close());
+                };
+                timer.Start();
+                ribbon.launchSelectConfigFile.PerformClick();
+
+                Assert.Equal("No workflow definition is loaded.  Please select a file.", ribbon.FileMessage.Label);
+                Assert.Empty(ribbon.WorkflowList.Items);
+                var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                Assert.Equal("", config.AppSettings.Settings["FileDefinition"].Value);
             });
         }
 
