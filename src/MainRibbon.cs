@@ -73,12 +73,12 @@ namespace PelvoLor
 
         private bool IsEntryOutputedAsRegularField(Entry entryElement)
         {
-            bool isAreEntryOutputedAsRegularField = true;
+            bool isEntryOutputedAsRegularField = true;
             if (entryElement.IsDocumentTriggerMarker)
             {
-                isAreEntryOutputedAsRegularField = false;
+                isEntryOutputedAsRegularField = false;
             }
-            return isAreEntryOutputedAsRegularField;
+            return isEntryOutputedAsRegularField;
         }
 
         private void InsertSelection(RibbonControl clicked)
