@@ -83,13 +83,10 @@ namespace PelvoLor
 
         private void InsertSelection(RibbonControl clicked)
         {
-            bool outputAsRegularField = false;
-            var app = ThisAddIn.Instance.Application;
-            var selection = app.Selection.Range;
             var entry = clicked.Tag as Entry;
-            outputAsRegularField=IsEntryOutputedAsRegularField(entry);
+            bool outputAsRegularField = IsEntryOutputedAsRegularField(entry);
 
-            if (outputAsRegularField == true)
+            if (outputAsRegularField)
             {
                 AddMailMergeField(entry.Key);
             }
