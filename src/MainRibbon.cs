@@ -135,7 +135,6 @@ namespace PelvoLor
                 Microsoft.Office.Interop.Word.MailMergeFields fields = mailMerge.Fields;
 
                 object missing = System.Type.Missing;
-                object dummy = System.Type.Missing;
                 object textToCompare = "Invalid";
                 object replacementText = "";
                 object trueText = "Please Insert Your Content Here";
@@ -148,7 +147,7 @@ namespace PelvoLor
                     textToCompare,
                     missing,
                     replacementText,
-                    dummy,
+                    missing,
                     trueText);
             }
         }
