@@ -136,8 +136,8 @@ namespace PelvoLor
 
                 object missing = System.Type.Missing;
                 object textToCompare = "Invalid";
-                object replacementText = "";
-                object trueText = "Please Insert Your Content Here";
+                object trueText = "";
+                object falseText = "Please Insert Your Content Here";
                 // By position, the empty string is shown when the field equals "Invalid" and the
                 // placeholder text is shown otherwise; the AutoText slots stay Type.Missing.
                 fields.AddIf(
@@ -146,9 +146,9 @@ namespace PelvoLor
                     Microsoft.Office.Interop.Word.WdMailMergeComparison.wdMergeIfEqual,
                     textToCompare,
                     missing,
-                    replacementText,
+                    trueText,
                     missing,
-                    trueText);
+                    falseText);
             }
         }
 
