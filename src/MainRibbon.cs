@@ -191,7 +191,7 @@ namespace PelvoLor
                     var item = new RibbonButton { Label = entry.Name, Tag = entry };
                     item.Click += (sender, e) => InsertSelection(sender as RibbonControl);
                     menu.Items.Add(item);
-                };
+                }
             }
             catch { }
         }
@@ -202,13 +202,13 @@ namespace PelvoLor
             {   
                 // Maps the image path to a resource name, e.g. "img/icon-claim.png" to
                 // "icon_claim"; an unknown name gives no image.
-                var imageName = System.IO.Path.GetFileNameWithoutExtension(@group.Image);
+                var imageName = System.IO.Path.GetFileNameWithoutExtension(group.Image);
                 var image = PelvoLor.Properties.Resources.ResourceManager.GetObject(imageName.Replace("-", "_")) as System.Drawing.Image;
                 var menu = new RibbonMenu
                 {
                     Label = group.Name,
                     Image = image,
-                    ShowImage = !(image == null),
+                    ShowImage = image != null,
                     Enabled = true,
                     Tag = group,
                     Dynamic = true,
