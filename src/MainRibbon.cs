@@ -231,9 +231,9 @@ namespace PelvoLor
 
         private void ConfigureWorkflowList()
         {
-            foreach (var t in ConfigurationFacade.GetConfiguration(itsFileContent).Workflow)
+            foreach (var workflow in ConfigurationFacade.GetConfiguration(itsFileContent).Workflow)
             {
-                WorkflowList.Items.Add(new RibbonDropDownItem { Label = t });
+                WorkflowList.Items.Add(new RibbonDropDownItem { Label = workflow });
             }
 
             // Selecting the first item lets GetCurrentWorkflow read SelectedItem.
